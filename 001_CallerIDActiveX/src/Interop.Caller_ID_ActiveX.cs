@@ -456,6 +456,80 @@ namespace Caller_ID_ActiveX
             }
         }
 
+        /// <summary>
+        /// The interface's events, joined to the add and remove methods above.
+        /// </summary>
+        event __cCallerID_ProcNumberEventHandler __cCallerID_Event.ProcNumber
+        {
+            add { add_ProcNumber(value); }
+            remove { remove_ProcNumber(value); }
+        }
+
+        event __cCallerID_IncomingCallEventHandler __cCallerID_Event.IncomingCall
+        {
+            add { add_IncomingCall(value); }
+            remove { remove_IncomingCall(value); }
+        }
+
+        event __cCallerID_RingEventHandler __cCallerID_Event.Ring
+        {
+            add { add_Ring(value); }
+            remove { remove_Ring(value); }
+        }
+
+        event __cCallerID_ConnectedEventHandler __cCallerID_Event.Connected
+        {
+            add { add_Connected(value); }
+            remove { remove_Connected(value); }
+        }
+
+        event __cCallerID_CallerIDEventHandler __cCallerID_Event.CallerID
+        {
+            add { add_CallerID(value); }
+            remove { remove_CallerID(value); }
+        }
+
+        event __cCallerID_DisconnectedEventHandler __cCallerID_Event.Disconnected
+        {
+            add { add_Disconnected(value); }
+            remove { remove_Disconnected(value); }
+        }
+
+        event __cCallerID_IdleEventHandler __cCallerID_Event.Idle
+        {
+            add { add_Idle(value); }
+            remove { remove_Idle(value); }
+        }
+
+        /// <summary>
+        /// Unadvises every sink still held and releases the connection point, under the same lock
+        /// as add and remove. Errors are swallowed, as this is cleanup.
+        /// </summary>
+        public void Finalize()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; index++)
+                    {
+                        __cCallerID_SinkHelper tmpEventSinkHelper = (__cCallerID_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(tmpEventSinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
         public __cCallerID_EventProvider(object pIConnectionPointContainerObject)
         {
             // The cast throws if the object is not a connection point container. Nothing is

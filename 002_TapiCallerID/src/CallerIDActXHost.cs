@@ -48,7 +48,7 @@ namespace TapiCallerID
             }
 
 
-            this.axcCallerID1.CallerID += new __cCallerID_CallerIDEventHandler(axcCallerID1_CallerID);
+            this.axcCallerID1.CallerID += new AxCaller_ID_ActiveX.__cCallerID_CallerIDEventHandler(axcCallerID1_CallerID);
         }
 
 
