@@ -26,11 +26,10 @@ namespace TapiCallerID
                 return;
  
             DeviceName=RegKey.GetValue("TapiDeviceName") as string;
+            RegKey.Close();
             if (string.IsNullOrEmpty(DeviceName))
                 return;
 
-
-            RegKey.Close();
 
             LineDevCap DeviceCap = new LineDevCap();
             this.axcCallerID1.LineInitialize();
