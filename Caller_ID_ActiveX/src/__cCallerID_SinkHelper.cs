@@ -29,9 +29,9 @@ namespace Caller_ID_ActiveX
         /// Every callback forwards only when its delegate is non-null. With no subscriber the event
         /// is ignored and nothing is returned to the component.
         /// </summary>
-        public void ProcNumber(int a, int b)
+        public void ProcNumber(int ProcNumber, int ResultNumber)
         {
-            if (m_ProcNumberDelegate != null) m_ProcNumberDelegate(a, b);
+            if (m_ProcNumberDelegate != null) m_ProcNumberDelegate(ProcNumber, ResultNumber);
 
         }
 
@@ -41,9 +41,9 @@ namespace Caller_ID_ActiveX
 
         }
 
-        public void Ring(int a)
+        public void Ring(int RingNumber)
         {
-            if (m_RingDelegate != null) m_RingDelegate(a);
+            if (m_RingDelegate != null) m_RingDelegate(RingNumber);
 
         }
 
@@ -53,9 +53,9 @@ namespace Caller_ID_ActiveX
 
         }
 
-        public void CallerID(string a, string b)
+        public void CallerID(string CallerName, string CallerNumber)
         {
-            if (m_CallerIDDelegate != null) m_CallerIDDelegate(a, b);
+            if (m_CallerIDDelegate != null) m_CallerIDDelegate(CallerName, CallerNumber);
 
         }
 
