@@ -14,11 +14,11 @@ namespace Caller_ID_ActiveX
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             // Identifies the event interface whose connection point the container is asked for.
-            System.Guid tmpGuid = new System.Guid(new byte[] { 0xFF, 0xDB, 0xE3, 0x82, 0x36, 0xD6, 0xFE, 0x42, 0xA5, 0x7C, 0x4A, 0x9A, 0x92, 0x05, 0xA6, 0x01 });
+            System.Guid tmpGuid = typeof(__cCallerID).GUID;
             // Throws if the container has no connection point for that interface.
             // m_ConnectionPoint then stays null, so the next add tries again.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             // Each new connection point starts with a new empty list, and this is the only place
             // the list is created.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
