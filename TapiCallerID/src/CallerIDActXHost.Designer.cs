@@ -52,7 +52,7 @@ namespace TapiCallerID
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "Form1";
             this.Opacity = 0.1D;
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.CallerIDActXHost_Load);
             ((System.ComponentModel.ISupportInitialize)(this.axcCallerID1)).EndInit();
             this.ResumeLayout(false);
 

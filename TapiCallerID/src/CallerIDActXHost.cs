@@ -15,7 +15,7 @@ namespace TapiCallerID
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void CallerIDActXHost_Load(object sender, EventArgs e)
         {
             this.axcCallerID1.Init("YOUR-CALLERID-LICENSE-KEY");
             string DeviceName = "";
