@@ -8,7 +8,7 @@ namespace Caller_ID_ActiveX
     /// </summary>
     [ComEventInterface(typeof(__cCallerID), typeof(__cCallerID_EventProvider))]
     [ComVisible(false)]
-    [TypeLibType(16)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface __cCallerID_Event
     {
         event __cCallerID_ProcNumberEventHandler ProcNumber;
