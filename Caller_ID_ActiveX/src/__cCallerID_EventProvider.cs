@@ -38,13 +38,10 @@ namespace Caller_ID_ActiveX
                     Init();
                 }
                 __cCallerID_SinkHelper tmp = new __cCallerID_SinkHelper();
-                int cookie = 0;
                 // Each handler gets its own sink and cookie, so adding the same handler twice
                 // makes two separate subscriptions. If Advise throws, nothing is added to the
-                // list.
-                m_ConnectionPoint.Advise(tmp, out cookie);
-                // The cookie is kept so the matching remove can pass it to Unadvise.
-                tmp.m_dwCookie = cookie;
+                // list. The cookie is kept so the matching remove can pass it to Unadvise.
+                m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
                 tmp.m_ProcNumberDelegate = RHS;
                 m_aEventSinkHelpers.Add(tmp);
             }
@@ -109,9 +106,7 @@ namespace Caller_ID_ActiveX
                     Init();
                 }
                 __cCallerID_SinkHelper tmp = new __cCallerID_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(tmp, out cookie);
-                tmp.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
                 tmp.m_IncomingCallDelegate = RHS;
                 m_aEventSinkHelpers.Add(tmp);
             }
@@ -169,9 +164,7 @@ namespace Caller_ID_ActiveX
                     Init();
                 }
                 __cCallerID_SinkHelper tmp = new __cCallerID_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(tmp, out cookie);
-                tmp.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
                 tmp.m_RingDelegate = RHS;
                 m_aEventSinkHelpers.Add(tmp);
             }
@@ -229,9 +222,7 @@ namespace Caller_ID_ActiveX
                     Init();
                 }
                 __cCallerID_SinkHelper tmp = new __cCallerID_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(tmp, out cookie);
-                tmp.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
                 tmp.m_ConnectedDelegate = RHS;
                 m_aEventSinkHelpers.Add(tmp);
             }
@@ -289,9 +280,7 @@ namespace Caller_ID_ActiveX
                     Init();
                 }
                 __cCallerID_SinkHelper tmp = new __cCallerID_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(tmp, out cookie);
-                tmp.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
                 tmp.m_CallerIDDelegate = RHS;
                 m_aEventSinkHelpers.Add(tmp);
             }
@@ -349,9 +338,7 @@ namespace Caller_ID_ActiveX
                     Init();
                 }
                 __cCallerID_SinkHelper tmp = new __cCallerID_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(tmp, out cookie);
-                tmp.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
                 tmp.m_DisconnectedDelegate = RHS;
                 m_aEventSinkHelpers.Add(tmp);
             }
@@ -409,9 +396,7 @@ namespace Caller_ID_ActiveX
                     Init();
                 }
                 __cCallerID_SinkHelper tmp = new __cCallerID_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(tmp, out cookie);
-                tmp.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
                 tmp.m_IdleDelegate = RHS;
                 m_aEventSinkHelpers.Add(tmp);
             }
